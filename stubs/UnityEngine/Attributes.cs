@@ -26,7 +26,7 @@ namespace UnityEngine.Serialization
     [AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = true)]
     public class FormerlySerializedAsAttribute : Attribute
     {
-        public string oldName { get; }
+        public readonly string oldName;
 
         public FormerlySerializedAsAttribute(string oldName)
         {
