@@ -1,6 +1,5 @@
 // Plays the engine's part: sets up a small conflict, creates a few conditions as their assets
 // would hold them, and asks each one as the game does.
-using NowhereProphet;
 using NowhereProphet.AssetPrototypes;
 using NowhereProphet.AssetPrototypes.Effects;
 using NowhereProphet.Conflict;
