@@ -94,17 +94,17 @@ namespace NowhereProphet.AssetPrototypes.Effects
                 case TargetSelection.TargetSide:
                     return target.ownerSide;
 
-                // This path reads LastChangeSet without a null guard, unlike the self, active and
-                // target selectors.
+                // LastChangeSet is null until something has happened, so these selectors then
+                // find no token.
                 case TargetSelection.LastActorSide:
-                    if (data.LastChangeSet.lastActor != null)
+                    if (data.LastChangeSet?.lastActor != null)
                     {
                         return data.LastChangeSet.lastActor.ownerSide;
                     }
                     break;
 
                 case TargetSelection.LastTargetSide:
-                    if (data.LastChangeSet.lastTarget != null)
+                    if (data.LastChangeSet?.lastTarget != null)
                     {
                         return data.LastChangeSet.lastTarget.ownerSide;
                     }

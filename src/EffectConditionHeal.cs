@@ -10,7 +10,7 @@ namespace NowhereProphet.AssetPrototypes.Effects
     {
         protected override bool OnCheck(ConflictData data, Leader owner, IEffectSource source, BoardToken target)
         {
-            var lastHealedFol = data.LastChangeSet.lastTarget as BoardFollower;
+            var lastHealedFol = data.LastChangeSet?.lastTarget as BoardFollower;
             if (lastHealedFol == null)
             {
                 return false;

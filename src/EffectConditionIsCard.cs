@@ -54,13 +54,13 @@ namespace NowhereProphet.AssetPrototypes.Effects
                     return target;
 
                 case SourceCard.LastActor:
-                    return data.LastChangeSet.lastActor;
+                    return data.LastChangeSet?.lastActor;
 
                 case SourceCard.LastCard:
-                    return data.LastChangeSet.lastCard;
+                    return data.LastChangeSet?.lastCard;
 
                 case SourceCard.LastTarget:
-                    return data.LastChangeSet.lastTarget;
+                    return data.LastChangeSet?.lastTarget;
 
                 case SourceCard.SavedTarget:
                     return data.savedEffectTarget;

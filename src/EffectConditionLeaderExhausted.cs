@@ -42,14 +42,14 @@ namespace NowhereProphet.AssetPrototypes.Effects
                     return data.GetActiveLeader();
 
                 case EffectConditionLeader.TargetSelection.LastActorOwner:
-                    if (data.LastChangeSet.lastActor != null)
+                    if (data.LastChangeSet?.lastActor != null)
                     {
                         return data.GetLeader(data.LastChangeSet.lastActor.ownerSide);
                     }
                     break;
 
                 case EffectConditionLeader.TargetSelection.LastTargetOwner:
-                    if (data.LastChangeSet.lastTarget != null)
+                    if (data.LastChangeSet?.lastTarget != null)
                     {
                         return data.GetLeader(data.LastChangeSet.lastTarget.ownerSide);
                     }
@@ -63,13 +63,13 @@ namespace NowhereProphet.AssetPrototypes.Effects
                     break;
 
                 case EffectConditionLeader.TargetSelection.LastActor:
-                    return data.LastChangeSet.lastActor as Leader;
+                    return data.LastChangeSet?.lastActor as Leader;
 
                 case EffectConditionLeader.TargetSelection.LastTarget:
-                    return data.LastChangeSet.lastTarget as Leader;
+                    return data.LastChangeSet?.lastTarget as Leader;
 
                 case EffectConditionLeader.TargetSelection.LastOwner:
-                    return data.LastChangeSet.lastOwner;
+                    return data.LastChangeSet?.lastOwner;
             }
 
             return null;

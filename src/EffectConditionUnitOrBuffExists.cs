@@ -75,14 +75,14 @@ namespace NowhereProphet.AssetPrototypes.Effects
                     return data.GetActiveLeader();
 
                 case EffectConditionLeader.TargetSelection.LastActorOwner:
-                    if (data.LastChangeSet.lastActor != null)
+                    if (data.LastChangeSet?.lastActor != null)
                     {
                         return data.GetLeader(data.LastChangeSet.lastActor.ownerSide);
                     }
                     break;
 
                 case EffectConditionLeader.TargetSelection.LastTargetOwner:
-                    if (data.LastChangeSet.lastTarget != null)
+                    if (data.LastChangeSet?.lastTarget != null)
                     {
                         return data.GetLeader(data.LastChangeSet.lastTarget.ownerSide);
                     }
@@ -98,13 +98,13 @@ namespace NowhereProphet.AssetPrototypes.Effects
                 // Unlike the leader-exhaustion check, LastActor and LastTarget here return any
                 // token, not just a Leader.
                 case EffectConditionLeader.TargetSelection.LastActor:
-                    return data.LastChangeSet.lastActor;
+                    return data.LastChangeSet?.lastActor;
 
                 case EffectConditionLeader.TargetSelection.LastTarget:
-                    return data.LastChangeSet.lastTarget;
+                    return data.LastChangeSet?.lastTarget;
 
                 case EffectConditionLeader.TargetSelection.LastOwner:
-                    return data.LastChangeSet.lastOwner;
+                    return data.LastChangeSet?.lastOwner;
             }
 
             return null;

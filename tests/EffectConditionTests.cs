@@ -131,6 +131,9 @@ namespace NowhereProphet.Tests
             Assert.True(Check(one));
             var lastActor = new EffectConditionHandCardCount { targetSelection = EffectConditionHandCardCount.TargetSelection.LastActorSide, invert = true };
             Assert.True(Check(lastActor));
+            data.LastChangeSet = null;
+            Assert.True(Check(lastActor));
+            Assert.False(Check(new EffectConditionHandCardCount { targetSelection = EffectConditionHandCardCount.TargetSelection.LastTargetSide }));
         }
 
         [Fact]
@@ -144,6 +147,8 @@ namespace NowhereProphet.Tests
             data.LastChangeSet.lastTarget = data.GetLeader(0);
             data.LastChangeSet.lastChangedDelta = 2;
             Assert.False(Check(new EffectConditionHeal()));
+            data.LastChangeSet = null;
+            Assert.False(Check(new EffectConditionHeal()));
         }
 
         [Fact]
@@ -154,6 +159,11 @@ namespace NowhereProphet.Tests
             Assert.False(Check(condition, target: Place(scout, 0, 1, 0)));
             Assert.True(Check(condition, target: new BoardCard(guard, 1)));
             Assert.False(Check(condition, target: data.GetLeader(0)));
+            data.LastChangeSet = null;
+            foreach (var selection in new[] { EffectConditionIsCard.SourceCard.LastActor, EffectConditionIsCard.SourceCard.LastCard, EffectConditionIsCard.SourceCard.LastTarget })
+            {
+                Assert.False(Check(new EffectConditionIsCard { sourceCard = selection, compareCards = new Card[] { guard } }));
+            }
         }
 
         [Fact]
@@ -172,6 +182,19 @@ namespace NowhereProphet.Tests
             data.LastChangeSet.lastActor = follower;
             Assert.False(Check(new EffectConditionLeaderExhausted { targetSelection = EffectConditionLeader.TargetSelection.LastActor }));
             Assert.True(Check(new EffectConditionLeaderExhausted { targetSelection = EffectConditionLeader.TargetSelection.LastActorOwner }));
+        }
+
+        [Fact]
+        public void LeaderSelectorsFailBeforeAnythingHasHappened()
+        {
+            data.LastChangeSet = null;
+            var unit = new[] { scout };
+            Place(scout, 0, 0, 0);
+            foreach (var selection in new[] { EffectConditionLeader.TargetSelection.LastActorOwner, EffectConditionLeader.TargetSelection.LastTargetOwner, EffectConditionLeader.TargetSelection.LastActor, EffectConditionLeader.TargetSelection.LastTarget, EffectConditionLeader.TargetSelection.LastOwner })
+            {
+                Assert.False(Check(new EffectConditionLeaderExhausted { targetSelection = selection, isExhausted = false }));
+                Assert.False(Check(new EffectConditionUnitOrBuffExists { targetSelection = selection, unitsExisting = unit, buffsExisting = new Buff[0] }));
+            }
         }
 
         [Fact]
