@@ -16,13 +16,13 @@ namespace NowhereProphet.AssetPrototypes.Effects
 
         protected override bool OnCheck(ConflictData data, Leader owner, IEffectSource source, BoardToken target)
         {
-            var sourceFollower = GetTokenToCheck(data, owner, source, target);
-            if (sourceFollower == null)
+            var tokenToCheck = GetTokenToCheck(data, owner, source, target);
+            if (tokenToCheck == null)
             {
                 return false;
             }
 
-            return (sourceFollower.ownerSide == 0);
+            return (tokenToCheck.ownerSide == 0);
         }
 
         BoardToken GetTokenToCheck(ConflictData data, Leader owner, IEffectSource source, BoardToken target)
