@@ -105,8 +105,7 @@ namespace NowhereProphet.AssetPrototypes.Effects
                 case PositionCheck.IsInLastCol:
                     // Width is the column count, so the last column index is Width - 1. For
                     // example, Width 4 gives column 3.
-                    var lastCol = data.GetGrid(folA.ownerSide).Width;
-                    return IsInCol(data, folA, lastCol - 1);
+                    return IsInCol(data, folA, data.GetGrid(folA.ownerSide).Width - 1);
 
                 case PositionCheck.IsOnBoard:
                     // A follower may keep a stale Pos after leaving the board. A negative side, or
