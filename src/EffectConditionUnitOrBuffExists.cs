@@ -15,15 +15,15 @@ namespace NowhereProphet.AssetPrototypes.Effects
 
         protected override bool OnCheck(ConflictData data, Leader owner, IEffectSource source, BoardToken target)
         {
-            var board = GetTarget(data, targetSelection, owner, target);
-            if (board == null)
+            var token = GetTarget(data, targetSelection, owner, target);
+            if (token == null)
             {
                 return false;
             }
 
             // Buffs are checked only on tokens that support them. Any token still gets the unit
             // scan below.
-            var buffable = board as IBoardTokenBuffable;
+            var buffable = token as IBoardTokenBuffable;
             if (buffable != null)
             {
                 var buffs = buffable.GetBuffs();
@@ -46,7 +46,7 @@ namespace NowhereProphet.AssetPrototypes.Effects
             {
                 // Units are matched on the token's side, not on the token itself. For a leader
                 // target, that means any friendly follower.
-                if (followers[i].ownerSide == board.ownerSide)
+                if (followers[i].ownerSide == token.ownerSide)
                 {
                     for (int e = 0; e < unitsExisting.Length; e++)
                     {
